@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SlamZone : MonoBehaviour {
+	
+	void OnTriggerEnter(){
+		Player.ForceSlam();
+	}
+}
