@@ -26,6 +26,9 @@ public class Scoring : MonoBehaviour {
 		InvokeRepeating("UpdateDisplay", 0f, 0.1f);
 		
 		_news = new List<News>();
+		// The ticker is static: a level loaded again starts it afresh on the new, empty list.
+		_playingNews = false;
+		_currentNews = 0;
 		
 		_newsRect = new Rect((Screen.width/2) - 340,Screen.height,680, 50);
 		
