@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// The start: does the engine host's part. Builds the levels as their scenes would, then runs each
-/// line of standard input as a step of 1/30 s frames and prints what the GUI drew.
-/// </summary>
+// The start: does the engine host's part. Builds the levels as their scenes would, then runs each
+// line of standard input as a step of 1/30 s frames and prints what the GUI drew.
 public static class Program {
 	
 	public static void Main(){
@@ -42,9 +40,7 @@ public static class Program {
 		Application.levels["game"] = Game;
 	}
 	
-	/// <summary>
-	/// The street runs along x from the hero; nothing touches until the hero comes.
-	/// </summary>
+	// The street runs along x from the hero; nothing touches until the hero comes.
 	static void Game(){
 		GameObject hero = Make("hero", 0f, 0f, null);
 		hero.AddComponent<ThirdPersonController>();
@@ -56,10 +52,12 @@ public static class Program {
 		follow._target = hero.transform;
 		follow.distance = 10f;
 		follow.height = 3f;
-		camera.AddComponent<SmoothLookAt>()._target = hero.transform;
+		SmoothLookAt look = camera.AddComponent<SmoothLookAt>();
+		look._target = hero.transform;
+		look._speed = 2f;
 		
 		TargetTextTrigger targetText = Make("targetText", 6f, 1f, null).AddComponent<TargetTextTrigger>();
-		targetText.text = "Target: the mayor, at the end of the street";
+		targetText.text = "Get the mayor!";
 		targetText.time = 2f;
 		
 		GameObject dust = Make("dust", 0f, 0f, null);
@@ -117,9 +115,6 @@ public static class Program {
 		return o;
 	}
 	
-	/// <summary>
-	/// A wall, or a car, with its nice and destroyed looks and a destroy sound.
-	/// </summary>
 	static T Wall<T>(string name, float x, WallType type, int damage, int casualties, string news) where T : SpecialWall, new() {
 		GameObject o = Make(name, x, 1.5f, null);
 		o.AddComponent<AudioSource>();

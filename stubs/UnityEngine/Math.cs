@@ -21,9 +21,7 @@ namespace UnityEngine {
 		public static Vector3 operator -(Vector3 a, Vector3 b){ return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d){ return new Vector3(a.x * d, a.y * d, a.z * d); }
 		
-		public static float Distance(Vector3 a, Vector3 b){
-			return (a - b).magnitude;
-		}
+		public static float Distance(Vector3 a, Vector3 b){ return (a - b).magnitude; }
 		
 		// A critically damped spring that settles on target in about smoothTime seconds.
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime){
@@ -122,7 +120,7 @@ namespace UnityEngine {
 			for(int i = 1; i < _keys.Length; i++){
 				if(time < _keys[i].time){
 					Keyframe a = _keys[i - 1], b = _keys[i];
-					return a.value + (b.value - a.value) * Math.Clamp((time - a.time) / (b.time - a.time), 0f, 1f);
+					return Mathf.Lerp(a.value, b.value, (time - a.time) / (b.time - a.time));
 				}
 			}
 			return _keys[_keys.Length - 1].value;

@@ -1,5 +1,4 @@
-// A plain stand-in for the engine, not the engine: objects, components and the few devices the
-// scripts use. Nothing is rendered, heard or simulated beyond moving bodies and agents in a line.
+// A plain stand-in for the engine, not the engine: objects, components and the devices the scripts use.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,16 +19,12 @@ namespace UnityEngine {
 			GameObject go = new GameObject(source.gameObject.name);
 			go.transform.position = position;
 			go.transform.rotation = rotation;
-			Object copy = null;
 			foreach(Component c in source.gameObject.components){
 				Component n = (Component)c.MemberwiseClone();
 				n.gameObject = go;
 				go.components.Add(n);
-				if(c == source){
-					copy = n;
-				}
 			}
-			return copy;
+			return go.components[source.gameObject.components.IndexOf(source)];
 		}
 	}
 	
@@ -81,7 +76,6 @@ namespace UnityEngine {
 			return gameObject.GetComponent<T>();
 		}
 		
-		// What the engine moves on its own each frame.
 		internal virtual void Step(){
 		}
 	}
