@@ -166,8 +166,10 @@ public class GameTests {
 		Assert.DoesNotContain("newsBar", GUI.drawn);
 		Run(61);
 		Assert.Contains("newsBar", GUI.drawn);
-		Hero.position = new Vector3(6f, 0f, 0f);
-		Run(1);
+		foreach(float x in new[]{ -50f, 6f }){
+			Hero.position = new Vector3(x, 0f, 0f);
+			Run(1);
+		}
 		Assert.DoesNotContain(text, GUI.drawn);
 	}
 	
