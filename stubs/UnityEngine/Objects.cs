@@ -161,8 +161,8 @@ namespace UnityEngine {
 		}
 		
 		internal override void Step(){
-			Vector3 way = destination - transform.position;
 			if(enabled && _hasPath){
+				Vector3 way = destination - transform.position;
 				transform.position = way.magnitude <= speed * Time.deltaTime ? destination : transform.position + way.normalized * (speed * Time.deltaTime);
 			}
 		}
