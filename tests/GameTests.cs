@@ -32,6 +32,13 @@ public class GameTests {
 		return GameObject.Find(wall).GetComponent<SpecialWall>()._niceTransform.gameObject.activeSelf;
 	}
 	
+	static void GoneBetween(string name, int still, int gone){
+		Run(still);
+		Assert.NotNull(GameObject.Find(name));
+		Run(gone - still);
+		Assert.Null(GameObject.Find(name));
+	}
+	
 	static float Shown(string counter){
 		return float.Parse(GUI.drawn[GUI.drawn.IndexOf(counter) + 1]);
 	}
@@ -88,10 +95,7 @@ public class GameTests {
 		Assert.Equal("crash", light.audio.lastPlayed.name);
 		Run(1);
 		Assert.Contains(light._newsToFeed, GUI.drawn);
-		Run(25);
-		Assert.NotNull(GameObject.Find("dust"));
-		Run(6);
-		Assert.Null(GameObject.Find("dust"));
+		GoneBetween("dust", 25, 31);
 		
 		Touch("mediumWall");
 		Assert.True(Nice("mediumWall"));
@@ -136,10 +140,7 @@ public class GameTests {
 		Run(10);
 		Assert.Equal(casualties + 1, Hud.casualties);
 		Assert.True(guy.position.y > 1f);
-		Run(30);
-		Assert.NotNull(GameObject.Find("guy0"));
-		Run(8);
-		Assert.Null(GameObject.Find("guy0"));
+		GoneBetween("guy0", 30, 38);
 	}
 	
 	[Fact]
@@ -151,10 +152,7 @@ public class GameTests {
 		Assert.Empty(Hud._targets);
 		Run(1);
 		Assert.Contains("Mayor sent flying", GUI.drawn);
-		Run(84);
-		Assert.NotNull(GameObject.Find("target"));
-		Run(8);
-		Assert.Null(GameObject.Find("target"));
+		GoneBetween("target", 84, 92);
 	}
 	
 	[Fact]
