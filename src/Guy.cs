@@ -60,7 +60,7 @@ public class Guy : MonoBehaviour {
 				// seconds after the player leaves fleeRadius.
 				if(currentFleeDelay == 0f){
 					agent.speed = 0f;
-					if(guyState != GuyState.FLEE){
+					if(guyState != GuyState.COUCOU){
 						animation.Play(coucouClip.name);
 					}
 					guyState = GuyState.COUCOU;

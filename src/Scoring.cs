@@ -26,9 +26,11 @@ public class Scoring : MonoBehaviour {
 		InvokeRepeating("UpdateDisplay", 0f, 0.1f);
 		
 		_news = new List<News>();
-		// The ticker is static: a level loaded again starts it afresh on the new, empty list.
+		// The totals and ticker are static: a level loaded again starts them afresh.
 		_playingNews = false;
 		_currentNews = 0;
+		_casualties = _displayedCasualties = 0;
+		_damage = _displayedDamage = 0f;
 		
 		_newsRect = new Rect((Screen.width/2) - 340,Screen.height,680, 50);
 		

@@ -47,6 +47,7 @@ public class SpecialWall : MonoBehaviour {
 		if(_destroyDelay == 0f){
 			ApplyDestroy();
 		}else{
+			_destroyed = true;
 			Invoke("ApplyDestroy", _destroyDelay);
 		}
 	}

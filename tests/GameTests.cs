@@ -49,6 +49,9 @@ public class GameTests {
 	
 	[Fact]
 	public void MenuPlaysAndQuits(){
+		Load("game");
+		Scoring.AddCasualty(1);
+		Run(3);
 		Load("menu");
 		GUI.click = new Vector3(5f, 5f, 0f);
 		Run(1);
@@ -61,6 +64,8 @@ public class GameTests {
 		GUI.click = new Vector3(350f, 600f, 0f);
 		Run(1);
 		Assert.Equal("game", Application.loadedLevelName);
+		Run(1);
+		Assert.True(Hud.casualties == 0 && Shown("casualties") == 0);
 	}
 	
 	[Fact]
@@ -101,6 +106,7 @@ public class GameTests {
 		Assert.True(Nice("mediumWall"));
 		GameObject.Find("mediumWall").GetComponent<SpecialWall>()._destroyDelay = 1f;
 		Player.ForceSlam();
+		Touch("mediumWall");
 		Touch("mediumWall");
 		Assert.True(Nice("mediumWall"));
 		Run(31);
