@@ -9,10 +9,10 @@ public class Follow : MonoBehaviour {
 	public Vector3 _angle;
 	
 	private Vector3 _newTarget;
-	private Vector3 v;
+	private Vector3 _velocity;
 	
 	void Start () {
-		v = Vector3.zero;
+		_velocity = Vector3.zero;
 		transform.position = _target.position;
 		transform.Translate(0,height,-distance);
 		Invoke("PickNewOffset", Random.Range(0.75f, 1.5f));
@@ -24,7 +24,7 @@ public class Follow : MonoBehaviour {
 		// The random offset is added on top of the fixed height and distance behind the target, so
 		// the camera wanders up to 2 units around that spot.
 		_newTarget += new Vector3(0, height, -distance) + _offset;
-		transform.position = Vector3.SmoothDamp(transform.position, _newTarget, ref v, 0.75f);
+		transform.position = Vector3.SmoothDamp(transform.position, _newTarget, ref _velocity, 0.75f);
 	}
 	
 	public void PickNewOffset(){
