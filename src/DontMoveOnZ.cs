@@ -3,7 +3,7 @@ using UnityEngine;
 public class DontMoveOnZ : MonoBehaviour {
 	
 	private float _startZ;
-	private Vector3 _p;
+	private Vector3 _position;
 	void Start(){
 		_startZ = transform.position.z;
 	}
@@ -11,8 +11,8 @@ public class DontMoveOnZ : MonoBehaviour {
 	/// Pins z to its starting value each frame, whatever moved it.
 	/// </summary>
 	void Update () {
-		_p = transform.position;
-		_p.z = _startZ;
-		transform.position = _p;
+		_position = transform.position;
+		_position.z = _startZ;
+		transform.position = _position;
 	}
 }
