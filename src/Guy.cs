@@ -11,7 +11,7 @@ public class Guy : MonoBehaviour {
 	public Transform _target;
 	
 	public NavMeshAgent agent;
-	private float d;
+	private float distance;
 	
 	private float currentFleeDelay;
 	
@@ -37,8 +37,8 @@ public class Guy : MonoBehaviour {
 	/// </summary>
 	void CheckForHero(){
 		if(!killing){
-			d = Vector3.Distance(transform.position, Player.instance.transform.position);
-			if(d < fleeRadius){
+			distance = Vector3.Distance(transform.position, Player.instance.transform.position);
+			if(distance < fleeRadius){
 				// The flee animation, scream and new destination are only picked on entering FLEE;
 				// staying inside the radius just refreshes the delay.
 				if(guyState != GuyState.FLEE){
@@ -49,13 +49,13 @@ public class Guy : MonoBehaviour {
 					}
 					// Flees to a random point up to 25 units away on the ground plane, not
 					// necessarily away from the player.
-					Vector3 newOne = Random.insideUnitSphere * 25f;
-					newOne.y = 0f;
-					agent.SetDestination(transform.position + newOne);
+					Vector3 offset = Random.insideUnitSphere * 25f;
+					offset.y = 0f;
+					agent.SetDestination(transform.position + offset);
 				}
 				currentFleeDelay = fleeDelay;
 				guyState = GuyState.FLEE;
-			}else if(d < coucouRadius){
+			}else if(distance < coucouRadius){
 				// Waiting for the delay to reach zero keeps a fleeing guy running for fleeDelay
 				// seconds after the player leaves fleeRadius.
 				if(currentFleeDelay == 0f){
